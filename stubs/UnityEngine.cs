@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine, which is not rebuilt: only the members src/Scripts call, a plain
-// frame loop (Scene.Frame) in place of Unity's player loop and 2D physics, and no renderer.
+// Stand-in for the Unity engine: only the members src/Scripts call, a plain frame loop
+// (Scene.Frame) for Unity's player loop and 2D physics, and no renderer.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,7 +39,7 @@ public static class Mathf
 
 public static class Time
 {
-    // A double, as in Unity, so that no float drift builds up.
+    // A double, as in Unity: no float drift.
     internal static double seconds;
     public static float time { get => (float)seconds; set => seconds = value; }
     public const float deltaTime = 0.02f;
@@ -68,6 +68,7 @@ public class GameObject
     public T AddComponent<T>() where T : Component, new() => Add(new T());
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public static GameObject FindWithTag(string tag) => Scene.objects.Find(o => o.tag == tag);
+    public static implicit operator bool(GameObject o) => Scene.objects.Contains(o);
 
     internal T Add<T>(T component) where T : Component
     {

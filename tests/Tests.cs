@@ -33,6 +33,8 @@ public class Tests
     {
         Load(4.5f);
         Assert.Equal("t=0.90 Player(4.50,-3.00) Enemy(0.00,3.00) Untagged(2.64,-0.52) Untagged(0.24,2.68)", Program.Play("45 0 0"));
+        Load(0);
+        Assert.Equal("t=4.00 Enemy(0.00,3.00)", Program.Play("200 0 0"));
     }
 
     [Fact]

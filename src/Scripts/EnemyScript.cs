@@ -26,7 +26,7 @@ public class EnemyScript : MonoBehaviour
         {
             Destroy(gameObject);
         }
-        if (Time.time >= nextBullet)
+        if (player && Time.time >= nextBullet)
         {
             nextBullet = Time.time + fireRate;
             GameObject tempBullet                           = Instantiate(bullet, transform.position, Quaternion.identity);
