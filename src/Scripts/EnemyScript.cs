@@ -32,7 +32,7 @@ public class EnemyScript : MonoBehaviour
             GameObject tempBullet                           = Instantiate(bullet, transform.position, Quaternion.identity);
             tempBullet.GetComponent<DetectCollisions>()     .SetTarget("Player");
             MoveForward moveBulletComponent                 = tempBullet.GetComponent<MoveForward>();
-            Vector2 bulletDirection                         = (Vector2)(player.transform.position - transform.position).normalized;
+            Vector2 bulletDirection                         = (player.transform.position - transform.position).normalized;
             moveBulletComponent                      .SetDirection(bulletDirection);
             moveBulletComponent                      .SetSpeed(bulletSpeed);
         }
